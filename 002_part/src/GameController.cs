@@ -358,6 +358,7 @@ public class GameController : MonoBehaviour {
 			CurrentCash = (CurrentCash+300);
 			PlayerPrefs.SetInt("currentCash",CurrentCash);
 			StartCoroutine (gameFailed ());
+			playerCarCollision.isLevelFail = true;
 			isGameover = true;
 			showads = true;
 			t.pause ();

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Constants {
+
+	public static bool gamepause = false;
+}
