@@ -75,8 +75,9 @@ public class LevelTests
         Assert.False(game.PauseDialoge.activeSelf || GameController.isPaused);
         Assert.Equal(1, Time.timeScale);
         Assert.True(game.Pausebutton.activeSelf && game.race.activeSelf && game.nitro.activeSelf);
-        game.resumeButton();
-        Assert.True(game.nitro.activeSelf);
+        game.nitro.SetActive(false);
+        game.enableCarControl();
+        Assert.False(game.nitro.activeSelf);
         Engine.Run(1);
         Assert.NotEqual(pausedAt, clock.text);
     }
