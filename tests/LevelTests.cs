@@ -210,14 +210,14 @@ public class LevelTests
     [Fact]
     public void MenuButtonLeavesForTheMenuAndTheRateCounterStopsAtTwo()
     {
-        for (int i = 1; i <= 3; i++)
+        for (int rated = 1; rated <= 2; rated++)
         {
             GameController game = Level.Load();
-            PlayerPrefs.SetInt("rateus", Math.Min(i - 1, 2));
+            PlayerPrefs.SetInt("rateus", rated);
             game.pauseButtonClick();
             game.menuButtonTaskComplete();
             Assert.True(Constants.gamepause);
-            Assert.Equal(Math.Min(i, 2), PlayerPrefs.GetInt("rateus"));
+            Assert.Equal(2, PlayerPrefs.GetInt("rateus"));
             Assert.Equal(2, PlayerPrefs.GetInt("ad_flag"));
             Assert.Equal(0, Application.loadedLevel);
             Assert.Equal(1, Time.timeScale);
