@@ -138,10 +138,19 @@ namespace UnityEngine
         public Vector3 velocity;
         public bool isKinematic;
 
-        /// <summary>A force changes the velocity by force / mass over the frame; a kinematic body takes none.</summary>
+        Vector3 force;
+
+        /// <summary>Forces add up until the next physics step; a kinematic body takes none.</summary>
         public void AddForce(Vector3 force)
         {
-            if (!isKinematic) velocity = velocity + force / mass * Time.deltaTime;
+            if (!isKinematic) this.force = this.force + force;
+        }
+
+        /// <summary>The forces added since the last step change the velocity by their sum / mass over the step.</summary>
+        internal void Simulate(float step)
+        {
+            velocity = velocity + force / mass * step;
+            force = Vector3.zero;
         }
     }
 

@@ -178,14 +178,16 @@ namespace UnityEngine
         static readonly List<Waiting> waiting = new List<Waiting>();
         static readonly HashSet<string> releasing = new HashSet<string>();
         internal static readonly HashSet<string> keysUp = new HashSet<string>();
-        static double clock;
+        static double clock, physicsClock;
+        const double FixedStep = 0.02;
 
         /// <summary>The key counts as released during the next frame.</summary>
         public static void ReleaseKey(string name) { releasing.Add(name); }
 
         /// <summary>
-        /// One frame of dt seconds: Awake and Start once for each new active script, Update for every
-        /// active one, then the coroutines and Invokes that are due on scaled time.
+        /// One frame of dt seconds: Awake and Start once for each new active script, a physics step
+        /// (FixedUpdate, then the bodies' forces) for each 0.02 s of scaled time that has passed,
+        /// Update for every active one, then the coroutines and Invokes that are due on scaled time.
         /// </summary>
         public static void Step(float dt)
         {
@@ -198,6 +200,12 @@ namespace UnityEngine
             fresh.ForEach(s => s.started = true);
             foreach (MonoBehaviour script in fresh) Call(script, "Awake", null);
             foreach (MonoBehaviour script in fresh) Call(script, "Start", null);
+            for (; physicsClock + FixedStep <= clock + 1e-5; physicsClock += FixedStep)
+            {
+                foreach (MonoBehaviour script in Scripts().Where(s => s.started).ToList())
+                    if (!script.gameObject.unloaded) Call(script, "FixedUpdate", null);
+                foreach (Rigidbody body in ActiveComponents().OfType<Rigidbody>().ToList()) body.Simulate((float)FixedStep);
+            }
             foreach (MonoBehaviour script in Scripts().Where(s => s.started).ToList())
                 if (!script.gameObject.unloaded) Call(script, "Update", null);
 

@@ -149,7 +149,7 @@ public class LevelTests
     [Theory]
     [InlineData(1, "car0Sold", "You have to purchase 2nd car to play next level")]
     [InlineData(5, "car1Sold", "You have to purchase 3rd car to play next level")]
-    [InlineData(8, "car2Sold", "You have to purchase 3rd car to play next level")]
+    [InlineData(8, "car2Sold", "You have to purchase 4th car to play next level")]
     public void NextAtACarGateAsksToBuyAndSellingUnlocksTheCar(int levels, string sold, string asked)
     {
         GameController game = Level.Load();

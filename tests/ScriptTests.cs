@@ -108,7 +108,7 @@ public class ScriptTests
     }
 
     [Fact]
-    public void AiCarDrivesToEachWaypointAndLoopsBackToTheSecond()
+    public void AiCarDrivesToEachWaypointAndLoopsBackToTheFirst()
     {
         Level.Load();
         GameObject ai = GameObject.Find("AI Car");
@@ -116,11 +116,13 @@ public class ScriptTests
         Assert.Equal("0", follow.target.name);
         Engine.Run(3);
         Assert.Equal(20, ai.transform.position.z, 3);
-        foreach (string reached in new[] { "Finish Line", "0", "1", "2" })
+        foreach (string reached in new[] { "Finish Line", "0" })
             ai.SendMessage("OnTriggerEnter", GameObject.Find(reached).GetComponent<BoxCollider>());
-        Assert.Equal("1", follow.target.name);
         Engine.Run(3);
         Assert.Equal(new Vector3(23, 0, 20), ai.transform.position);
+        foreach (string reached in new[] { "1", "2" })
+            ai.SendMessage("OnTriggerEnter", GameObject.Find(reached).GetComponent<BoxCollider>());
+        Assert.Equal("0", follow.target.name);
     }
 
     [Fact]
@@ -188,6 +190,8 @@ public class ScriptTests
         Engine.Run(1);
         Assert.Equal(fall - 20, body.velocity.y, 3);
         Assert.Equal(turn + 35, coin.eulerAngles.y, 3);
+        Engine.Run(1, 0.01f);
+        Assert.Equal(fall - 40, body.velocity.y, 3);
 
         game.successStamp.SetActive(true);
         Engine.Step(0.1f);

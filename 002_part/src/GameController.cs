@@ -240,7 +240,7 @@ public class GameController : MonoBehaviour {
 	}
 
 	void Update(){
-		As.enabled = true;
+		if (!isGameover) As.enabled = true;
 	}
 
 	void CreateTimer(){
@@ -563,7 +563,7 @@ public class GameController : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("car2Sold") == 0) {
 				Gamedialoge.SetActive (false);
 				sell_dialgoue.SetActive (true);
-				dialogueText.text = "You have to purchase 3rd car to play next level";
+				dialogueText.text = "You have to purchase 4th car to play next level";
 			} else {
 				NextButton ();
 			}

@@ -10,8 +10,8 @@ public class IncreaseGravity : MonoBehaviour {
 		rig = gameObject.GetComponent<Rigidbody>();
 	}
 	
-	// Update is called once per frame
-	void Update () {
+	// FixedUpdate is called once per physics step
+	void FixedUpdate () {
 		// Multiplying by mass makes the extra pull the same acceleration for any body mass.
 		rig.AddForce(Vector3.down*gravity*rig.mass);
 	}

@@ -31,11 +31,11 @@ public class targetAI : MonoBehaviour {
         {
             if (col.gameObject.name == (i.ToString()))
             {
-                // After the last waypoint, i is set to 0 and then raised to 1, so the loop resumes
-                // at targets[1], not targets[0].
+                // After the last waypoint, i is set to -1 and then raised to 0, so the loop resumes
+                // at targets[0].
                 if (i == targets.Length-1)
                 {
-                    i = 0;
+                    i = -1;
                 }
 
                 i = i + 1;
