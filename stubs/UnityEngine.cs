@@ -202,12 +202,10 @@ namespace UnityEngine
             foreach (MonoBehaviour script in fresh) Call(script, "Start", null);
             for (; physicsClock + FixedStep <= clock + 1e-5; physicsClock += FixedStep)
             {
-                foreach (MonoBehaviour script in Scripts().Where(s => s.started).ToList())
-                    if (!script.gameObject.unloaded) Call(script, "FixedUpdate", null);
+                CallStarted("FixedUpdate");
                 foreach (Rigidbody body in ActiveComponents().OfType<Rigidbody>().ToList()) body.Simulate((float)FixedStep);
             }
-            foreach (MonoBehaviour script in Scripts().Where(s => s.started).ToList())
-                if (!script.gameObject.unloaded) Call(script, "Update", null);
+            CallStarted("Update");
 
             foreach (Waiting due in waiting.Where(w => w.due <= clock + 1e-5).ToList())
             {
@@ -231,6 +229,12 @@ namespace UnityEngine
         }
 
         static IEnumerable<MonoBehaviour> Scripts() { return ActiveComponents().OfType<MonoBehaviour>(); }
+
+        static void CallStarted(string methodName)
+        {
+            foreach (MonoBehaviour script in Scripts().Where(s => s.started).ToList())
+                if (!script.gameObject.unloaded) Call(script, methodName, null);
+        }
 
         internal static void Resume(MonoBehaviour owner, IEnumerator routine)
         {
