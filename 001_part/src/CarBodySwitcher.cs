@@ -1,19 +1,16 @@
 using UnityEngine;
 
-[System.Serializable]
 public class CarBodySwitcher : MonoBehaviour
 {
-    public Transform[] carBodies;
+    public Transform[] carBodies = new Transform[0];
     private int currentBody;
 
-    public CarBodySwitcher() => carBodies = new Transform[0];
-
-    public virtual void Update()
+    public void Update()
     {
-        if (Input.GetKeyUp("space")) this.changeCarBody();
+        if (Input.GetKeyUp("space")) changeCarBody();
     }
 
-    public virtual void changeCarBody()
+    public void changeCarBody()
     {
         // Hide every body first so only the chosen one remains visible.
         for (int i = 0; i < carBodies.Length; i++)
@@ -25,9 +22,5 @@ public class CarBodySwitcher : MonoBehaviour
             currentBody = 0;
 
         carBodies[currentBody].GetComponent<Renderer>().enabled = true;
-    }
-
-    public virtual void Main()
-    {
     }
 }
