@@ -40,9 +40,9 @@ public class GameController : MonoBehaviour {
 	public AudioClip Fail;
 	public AudioClip Win;
 
-	Timer t;
+	Timer timer;
 	bool showads;
-	AudioListener As;
+	AudioListener audioListener;
 	SpriteRenderer Sp;
 
 	public Sprite[] missions;
@@ -158,14 +158,14 @@ public class GameController : MonoBehaviour {
 		timePerLevel= new int[]{700,700,700,700,700,700,700,700,700,700,700};
 		CreateTimer ();
 		// Only the car at the saved index is activated. An index outside the array activates none.
-		int x = PlayerPrefs.GetInt("activeCar");
+		int activeCar = PlayerPrefs.GetInt("activeCar");
 		for(int i=0;i<cars.Length;i++){
-			if (x == i) {
+			if (activeCar == i) {
 				cars [i].SetActive (true);
 				break;
 			} 
 		}
-		As = GameObject.Find ("Main Camera").GetComponent<AudioListener> ();
+		audioListener = GameObject.Find ("Main Camera").GetComponent<AudioListener> ();
 
 		// Boosts are switched on first and then hidden by disableCarControl, which records them.
 		// The countdown's enableCarControl then shows them after GO. Reversing these steps would
@@ -231,8 +231,8 @@ public class GameController : MonoBehaviour {
 	void OnApplicationQuit(){}
 
 	void MoveTheLevelNumber(){
-		Sprite ss = (Sprite)Resources.Load ("Names/l" + ((Application.loadedLevel-1)), typeof(Sprite));
-		Sp.sprite = ss;
+		Sprite levelName = (Sprite)Resources.Load ("Names/l" + ((Application.loadedLevel-1)), typeof(Sprite));
+		Sp.sprite = levelName;
 	}
 
 	void MoveBack(){
@@ -240,16 +240,16 @@ public class GameController : MonoBehaviour {
 	}
 
 	void Update(){
-		if (!isGameover) As.enabled = true;
+		if (!isGameover) audioListener.enabled = true;
 	}
 
 	void CreateTimer(){
 		GameObject timerGame = new GameObject ("TimerGame");
-		t = timerGame.AddComponent<Timer> ();
+		timer = timerGame.AddComponent<Timer> ();
 		// The duration is indexed by scene - 2, so the 11 entries cover scenes 2 to 12. Any other
 		// scene throws IndexOutOfRangeException.
-		t.SetTimeDuration(timePerLevel[Application.loadedLevel-2]);
-		t.Start();
+		timer.SetTimeDuration(timePerLevel[Application.loadedLevel-2]);
+		timer.Start();
 		
 	}
 
@@ -315,7 +315,7 @@ public class GameController : MonoBehaviour {
 			StartCoroutine (TimesUp ());
 			isGameover = true;
 			showads = true;
-			t.pause();
+			timer.pause();
 			GetComponent<AudioSource> ().PlayOneShot (Fail);
 		} 
 
@@ -323,7 +323,7 @@ public class GameController : MonoBehaviour {
 			StartCoroutine (GameComplete ());
 			isGameover = true;
 			showads = true;
-			t.pause ();
+			timer.pause ();
 			// Win payout depends on the active car: 0 pays 5000 + carValue, 1 pays 8000, and 2 and
 			// 3 pay 25000. Any other index pays nothing. Example: cash 1000, carValue 200 and car
 			// 0 give 6200.
@@ -361,7 +361,7 @@ public class GameController : MonoBehaviour {
 			playerCarCollision.isLevelFail = true;
 			isGameover = true;
 			showads = true;
-			t.pause ();
+			timer.pause ();
 			GetComponent<AudioSource> ().PlayOneShot (Fail);
 		}
 	}
@@ -387,7 +387,7 @@ public class GameController : MonoBehaviour {
 		MoPubAds.showAd(MoPubAds._interstitialOnGpEndId,MoPubAds._locGameOver);
 		Gamedialoge.SetActive (true);
 		Gamedialoge.GetComponent<Image> ().sprite = levelComplete;
-		t.pause ();
+		timer.pause ();
 		successStamp.SetActive (true);
 		carValue.gameObject.SetActive (true);
 		int carVal = PlayerPrefs.GetInt ("carValue");
@@ -400,14 +400,14 @@ public class GameController : MonoBehaviour {
 		carValue.text = PlayerPrefs.GetInt ("carValue").ToString ();
 		MoneyScore.gameObject.SetActive (true);
 		MoneyScore.text = PlayerPrefs.GetInt ("currentCash").ToString ();
-		As.enabled = false;
+		audioListener.enabled = false;
 	}
 
 	IEnumerator gameFailed(){
 		yield return new WaitForSeconds (1f);
 		MoPubAds.loadAd(MoPubAds._interstitialOnGpEndId,MoPubAds._locGameOver);
 		MoPubAds.showAd(MoPubAds._interstitialOnGpEndId,MoPubAds._locGameOver);
-		t.pause ();
+		timer.pause ();
 		Gamedialoge.SetActive (true);
 		Gamedialoge.GetComponent<Image> ().sprite = gameOver;
 		Nextbutton.SetActive (false);
@@ -416,30 +416,28 @@ public class GameController : MonoBehaviour {
 		failedStamp.SetActive (true);
 		carValue.text = PlayerPrefs.GetInt ("carValue").ToString ();
 		MoneyScore.gameObject.SetActive (true);
-		int checkScore = PlayerPrefs.GetInt ("currentCash");
 		MoneyScore.text = PlayerPrefs.GetInt ("currentCash").ToString () ;
 		// carValue is zeroed only after it has been shown on the fail dialog.
 		PlayerPrefs.SetInt ("carValue", 0);
-		As.enabled = false;
+		audioListener.enabled = false;
 	}
 
 	void calcScore(int n){
 		Debug.Log ("n = " + n);
-		float score = n;
 	}
 
 	IEnumerator civilianHit(){
 		yield return new WaitForSeconds (0.5f);
 		MoPubAds.loadAd(MoPubAds._interstitialOnGpEndId,MoPubAds._locGameOver);
 		MoPubAds.showAd(MoPubAds._interstitialOnGpEndId,MoPubAds._locGameOver);
-		t.pause ();
+		timer.pause ();
 		Gamedialoge.SetActive (true);
 		Nextbutton.SetActive (false);
 		TimeScore.gameObject.SetActive (true);
 		TimeScore.text = PlayerPrefs.GetInt ("time")+" Sec";
 		MoneyScore.gameObject.SetActive (true);
 		MoneyScore.text = PlayerPrefs.GetInt ("Score").ToString ();
-		As.enabled = false;
+		audioListener.enabled = false;
 		Time.timeScale = 0;
 	}
 
@@ -631,7 +629,7 @@ public class GameController : MonoBehaviour {
 	}
 
 	public void resumeButton(){
-		As.enabled = true;
+		audioListener.enabled = true;
 		ResumeGame ();
 		Pausebutton.SetActive (true);
 		enableCarControl ();
